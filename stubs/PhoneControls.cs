@@ -17,13 +17,16 @@ namespace Microsoft.Phone.Controls
         public void Navigate(Uri source)
         {
             var assembly = Application.Current.GetType().Assembly;
-            var stream = assembly.GetManifestResourceStream(source.OriginalString.TrimStart('/'));
-            if (stream == null)
+            string page;
+            using (var stream = assembly.GetManifestResourceStream(source.OriginalString.TrimStart('/')))
             {
-                NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
-                return;
+                if (stream == null)
+                {
+                    NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
+                    return;
+                }
+                page = (string)XElement.Load(stream).Attribute(Application.Xaml + "Class");
             }
-            string page = (string)XElement.Load(stream).Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
             Content = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(page));
             Content.NavigationService = new NavigationService(this);
             Source = source;

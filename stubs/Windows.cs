@@ -8,7 +8,7 @@ namespace System.Windows
 {
     public class Application
     {
-        static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
+        internal static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
         public Application()
         {
