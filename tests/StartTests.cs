@@ -85,11 +85,12 @@ namespace MorningWeb.Tests
         [Fact]
         public void PicksLastToTheNextStart()
         {
-            Start("OK\n开心\n腾讯\n网易\n保存\n");
-            string[] next = Start("");
+            Start("OK\n开心\n腾讯\n天涯\n保存\n");
+            string[] next = Start("天涯\n");
             Assert.Equal("", next[0]);
-            Assert.StartsWith("MainPage.xaml ==\nbutton 开心\nbutton 腾讯\nbutton 网易\n", next[1]);
+            Assert.StartsWith("MainPage.xaml ==\nbutton 开心\nbutton 腾讯\nbutton 天涯\n", next[1]);
             Assert.Contains("browser http://m.kaixin001.com opacity 1\n", next[1]);
+            Assert.Contains("browser http://wap.tianya.com opacity 1\n", next[2]);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace MorningWeb
                     site = "http://qiushibaike.com" ;
                     break;
                 case "天涯":
-                    site = "http://wap.tainya.com";
+                    site = "http://wap.tianya.com";
                     break;
             }
             return site;
