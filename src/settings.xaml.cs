@@ -26,12 +26,12 @@ namespace MorningWeb
         {
             if (count <= 3)
             {
-                Button come = (Button)sender;
-                IsolatedStorageSettings.ApplicationSettings["title" + count] = come.Content;
-                IsolatedStorageSettings.ApplicationSettings["address" + count] = getaddress(come);
+                Button button = (Button)sender;
+                IsolatedStorageSettings.ApplicationSettings["title" + count] = button.Content;
+                IsolatedStorageSettings.ApplicationSettings["address" + count] = getaddress(button);
                 IsolatedStorageSettings.ApplicationSettings.Save();
                 count++;
-                come.IsEnabled = false;
+                button.IsEnabled = false;
             }
             if (count == 4)
             {
@@ -39,10 +39,10 @@ namespace MorningWeb
             }
         }
 
-        private string getaddress(Button come)
+        private string getaddress(Button button)
         {
             string site = string.Empty;
-            string name = (string)come.Content;
+            string name = (string)button.Content;
             switch (name)
             {
                 case "开心":
